@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TrafficDetection : MonoBehaviour
+{
+    public int TrafficHealth = 100;
+    public GameObject Fire;
+}
