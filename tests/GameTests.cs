@@ -29,8 +29,9 @@ public class GameTests : SceneTest
         Assert.False(pm.RobotControl.activeSelf || pm.Transformer.activeSelf);
         Assert.Equal(GlobalGameHandler.GameState.GameStart, GlobalGameHandler.gameState);
         Assert.Equal("250", pm.coinCountText.text);
+        Steps(9.8f);
         Assert.True(pm.hand.activeSelf);
-        Steps(10.2f);
+        Steps(0.4f);
         Assert.False(pm.hand.activeSelf);
     }
 
@@ -152,11 +153,12 @@ public class GameTests : SceneTest
         Host.Press(KeyCode.T);
         Steps(8.4f);
         Assert.True(pm.RobotControl.activeSelf);
+        pm.GetComponent<RadarSystem>().Player = null;
         Host.Press(KeyCode.T);
         Steps(2.1f);
         Assert.Equal("Transformation1", pm.Transformer.GetComponent<Animator>().state);
         Steps(6.4f);
-        Assert.True(pm.CarControl.activeSelf);
+        Assert.True(pm.CarControl.activeSelf && pm.GetComponent<RadarSystem>().Player == PlayerManager.Target);
         Assert.False(pm.RobotControl.activeSelf || pm.Transformer.activeSelf);
     }
 
