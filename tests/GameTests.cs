@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +10,8 @@ public class GameTests : SceneTest
 
     static bool On(GameObject collider) => collider.GetComponent<BoxCollider>().enabled;
 
-    static bool AnyAttackCollider(PlayerManager pm) => On(pm.PunchCol) || On(pm.KickCol3) || On(pm.secondKick2);
+    static bool AnyAttackCollider(PlayerManager pm) => new[] { pm.PunchCol, pm.KickCol, pm.secondKick, pm.PunchCol1, pm.KickCol1, pm.secondKick1,
+        pm.PunchCol2, pm.KickCol2, pm.secondKick2, pm.PunchCol3, pm.KickCol3, pm.secondKick3 }.Any(On);
 
     [Theory]
     [InlineData(0, "maleBodyguard01", false)]
@@ -49,6 +51,9 @@ public class GameTests : SceneTest
         Assert.False(GlobalGameHandler.LevelOverFlag);
         Steps(0.4f);
         Assert.True(GlobalGameHandler.LevelOverFlag);
+        GlobalGameHandler.LevelOverFlag = false;
+        Steps(3.5f);
+        Assert.False(GlobalGameHandler.LevelOverFlag);
     }
 
     [Fact]
@@ -87,9 +92,11 @@ public class GameTests : SceneTest
         Assert.False(pm.Kick.interactable || pm.Punch.interactable || pm.jump.interactable);
         Steps(0.3f);
         Assert.True(On(pm.KickCol) && On(pm.KickCol3));
-        Steps(0.6f);
+        Steps(0.4f);
+        Assert.False(pm.Kick.interactable);
+        Steps(0.2f);
         Assert.True(pm.Kick.interactable && pm.Punch.interactable && pm.jump.interactable);
-        Assert.False(AnyAttackCollider(pm) || On(pm.KickCol));
+        Assert.False(AnyAttackCollider(pm));
     }
 
     [Fact]
