@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -24,19 +23,19 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            var behaviours = objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var b in behaviours.Where(b => !b.awoken && Live(b)))
             {
                 b.awoken = true;
-                Call(b, "Awake");
+                b.Message("Awake", null);
             }
             foreach (var b in behaviours.Where(b => !b.started && Live(b) && b.enabled))
             {
                 b.started = true;
-                Call(b, "Start");
+                b.Message("Start", null);
             }
             foreach (var b in behaviours.Where(b => b.started && Live(b) && b.enabled))
-                Call(b, "Update");
+                b.Message("Update", null);
             foreach (var c in coroutines.ToList().Where(c => c.frame < frame && c.at <= Time.time))
             {
                 coroutines.Remove(c);
@@ -109,9 +108,5 @@ namespace UnityEngine
         }
 
         static bool Live(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
-
-        static void Call(MonoBehaviour b, string message) =>
-            b.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, Type.EmptyTypes)
-                ?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
     }
 }

@@ -67,14 +67,11 @@ namespace UnityEngine
         public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         public static GameObject FindWithTag(string tag) => Host.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
 
-        // Calls the method, private ones too, on every component of this object that has it.
+        // Calls the method on every component of this object that has it.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (var component in components.ToList())
-            {
-                var method = component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                method?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
-            }
+                component.Message(methodName, value);
         }
 
         public void SendMessageUpwards(string methodName, object value = null)
@@ -119,6 +116,13 @@ namespace UnityEngine
             found.AddRange(t.gameObject.components.OfType<T>());
             foreach (var child in t.children.Where(c => c.gameObject.activeSelf))
                 Collect(child, found);
+        }
+
+        // Calls the method of that name, private ones too, if this component has it.
+        internal void Message(string methodName, object value)
+        {
+            var method = GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
         }
 
         internal virtual Component CopyTo(GameObject owner)
