@@ -28,19 +28,16 @@ pm.RobotKick(0);
 Steps(10);
 pm.RobotKick(3);
 var enemy = GameObject.Find("Enemy");
-GameObject.Find("PlayerBullet(Clone)").SendMessage("OnCollisionEnter", Hit(enemy));
+GameObject.Find("PlayerBullet(Clone)").SendMessage("OnCollisionEnter", Scenes.Hit(enemy));
 Steps(15);
 var player = GameObject.Find("Main Player");
 var shot = UnityEngine.Object.Instantiate(Scenes.EnemyBullet, enemy.transform.position, Quaternion.identity);
 Host.Step();
-shot.gameObject.SendMessage("OnCollisionEnter", Hit(player));
+shot.gameObject.SendMessage("OnCollisionEnter", Scenes.Hit(player));
 GameObject.Find("PizzaReceiver").SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
 Host.Press(KeyCode.T);
 Steps(90);
 Console.WriteLine($"Health {GlobalGameHandler.damage_player}, coins {PlayerPrefs.GetInt("Coins")}, level success {GlobalGameHandler.LevelSuccessFlag}, level over {GlobalGameHandler.LevelOverFlag}, enemies left {GlobalGameHandler.LevelTargetCount}");
-
-static Collision Hit(GameObject target) =>
-    new Collision(target.GetComponent<Collider>(), new ContactPoint { point = target.transform.position, normal = Vector3.up });
 
 static void Steps(int frames)
 {

@@ -1,4 +1,5 @@
 // The example's two scenes, built in code the way the Unity scenes hold them, with the inspector's settings.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,6 +13,10 @@ public static class Scenes
         Host.scenes[0] = () => Menu();
         Host.scenes[1] = () => Game();
     }
+
+    // A hit on the target's collider, as the physics engine would report it, at the target's position.
+    public static Collision Hit(GameObject target, int contacts = 1) =>
+        new Collision(target.GetComponent<Collider>(), Enumerable.Repeat(new ContactPoint { point = target.transform.position, normal = Vector3.up }, contacts).ToArray());
 
     static GameObject Make(string name, GameObject parent = null, string tag = "Untagged")
     {

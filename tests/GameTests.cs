@@ -261,7 +261,7 @@ public class GameTests : SceneTest
         var bullet = GameObject.Find("PlayerBullet(Clone)");
         Host.Step();
         Assert.Equal(1, bullet.transform.position.z, 3);
-        bullet.SendMessage("OnCollisionEnter", Hit(enemy));
+        bullet.SendMessage("OnCollisionEnter", Scenes.Hit(enemy));
         Assert.Equal(75, enemy.GetComponent<EnemyHealthController>().healthValue);
         Assert.Equal(enemy.transform.position, GameObject.Find("Explosion(Clone)").transform.position);
         Assert.Equal(enemy.transform.position, GameObject.Find("Spark(Clone)").transform.position);
@@ -282,23 +282,23 @@ public class GameTests : SceneTest
         {
             GlobalGameHandler.LevelNo = level;
             enemy.healthValue = 100;
-            Shoot(bullet).SendMessage("OnCollisionEnter", Hit(enemy.gameObject));
+            Shoot(bullet).SendMessage("OnCollisionEnter", Scenes.Hit(enemy.gameObject));
             Assert.Equal(health, enemy.healthValue);
         }
         enemy.healthValue = 25;
-        Shoot(bullet).SendMessage("OnCollisionEnter", Hit(enemy.gameObject));
+        Shoot(bullet).SendMessage("OnCollisionEnter", Scenes.Hit(enemy.gameObject));
         Assert.Equal((0f, "Dead"), (enemy.healthValue, enemy.tag));
 
         var car = GameObject.Find("TrafficCar");
         var traffic = car.GetComponent<TrafficDetection>();
-        Shoot(bullet).SendMessage("OnCollisionEnter", Hit(car));
+        Shoot(bullet).SendMessage("OnCollisionEnter", Scenes.Hit(car));
         Assert.Equal(80, traffic.TrafficHealth);
         traffic.TrafficHealth = 20;
-        Shoot(bullet).SendMessage("OnCollisionEnter", Hit(car));
+        Shoot(bullet).SendMessage("OnCollisionEnter", Scenes.Hit(car));
         Assert.Equal((0, "Dead"), (traffic.TrafficHealth, car.tag));
         Assert.True(car.GetComponent<hoMove>() == null && car.GetComponent<TyerRotation>() == null && traffic.Fire.activeSelf);
         int sparks = Count("Spark(Clone)");
-        Shoot(bullet).SendMessage("OnCollisionEnter", Hit(car));
+        Shoot(bullet).SendMessage("OnCollisionEnter", Scenes.Hit(car));
         Assert.Equal(sparks + 1, Count("Spark(Clone)"));
     }
 
@@ -309,7 +309,7 @@ public class GameTests : SceneTest
         var bullet = Shoot(Scenes.EnemyBullet);
         Host.Step();
         Assert.Equal(3, bullet.transform.position.z, 3);
-        bullet.SendMessage("OnCollisionEnter", Hit(GameObject.Find("Main Player"), 2));
+        bullet.SendMessage("OnCollisionEnter", Scenes.Hit(GameObject.Find("Main Player"), 2));
         Assert.Equal(2, Count("Spark(Clone)"));
         Assert.Equal(99, GlobalGameHandler.damage_player);
         Assert.True(bullet == null);
@@ -324,16 +324,16 @@ public class GameTests : SceneTest
         var pm = Game();
         var car = GameObject.Find("EnemyCar");
         var foot = GameObject.Find("Enemy");
-        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Hit(car));
+        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Scenes.Hit(car));
         Assert.Equal(70, car.GetComponent<EnemyHealthController>().healthValue);
-        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Hit(foot));
+        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Scenes.Hit(foot));
         Assert.Equal(0, foot.GetComponent<EnemyHealthController>().healthValue);
         Assert.Equal("big_hit_to_head", foot.GetComponent<Animator>().state);
         BuutonFunctionHandler.playerLeaveCar = true;
-        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Hit(pm.maleBodyguard01));
+        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Scenes.Hit(pm.maleBodyguard01));
         Assert.Equal(100, GlobalGameHandler.damage_player);
         BuutonFunctionHandler.playerLeaveCar = false;
-        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Hit(pm.maleBodyguard01));
+        Shoot(Scenes.EnemyBullet).SendMessage("OnCollisionEnter", Scenes.Hit(pm.maleBodyguard01));
         Assert.Equal(99, GlobalGameHandler.damage_player);
     }
 

@@ -50,8 +50,5 @@ public abstract class SceneTest
             Host.Step();
     }
 
-    protected static Collision Hit(GameObject target, int contacts = 1) =>
-        new Collision(target.GetComponent<Collider>(), Enumerable.Repeat(new ContactPoint { point = target.transform.position, normal = Vector3.up }, contacts).ToArray());
-
     protected static int Count(string name) => Host.objects.Count(o => o.name == name);
 }
