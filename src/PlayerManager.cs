@@ -96,7 +96,7 @@ public class PlayerManager : MonoBehaviour
 		{
 			moveDirection = transform.TransformDirection (Vector3.up) * 10.0f;
 
-			Target.GetComponent<CharacterController> ().Move (moveDirection * Time.deltaTime);
+			Target.transform.position += moveDirection * Time.deltaTime;
 		}
 
 		if (GlobalGameHandler.LevelPauseFlag == false && GlobalGameHandler.gameState == GlobalGameHandler.GameState.GameStart) {
@@ -171,7 +171,7 @@ public class PlayerManager : MonoBehaviour
 		}
 		Transformer.transform.position = Target.transform.position;
 		Transformer.transform.rotation = Target.transform.rotation;
-		Transformer.transform.rotation = Quaternion.Euler(new Vector3 (90, Transformer.transform.rotation.y, Transformer.transform.rotation.z));
+		Transformer.transform.rotation = Quaternion.Euler(new Vector3 (90, Transformer.transform.eulerAngles.y, Transformer.transform.eulerAngles.z));
 		Transformer.SetActive (true);
 		RobotControl.SetActive (false);
 		CarControl.SetActive (false);
@@ -208,7 +208,7 @@ public class PlayerManager : MonoBehaviour
 		{
 			Debug.Log ("I m here in i = 2 :)");
 			Target.GetComponent<CharacterController> ().enabled = false;
-			Target.GetComponent<CharacterController> ().Move (new Vector3 (transform.position.x, 10, transform.position.z + 0.05f));
+			Target.transform.position += new Vector3 (0, 10, 0.05f);
 			KickCol.GetComponent<BoxCollider> ().enabled = true;
 			secondKick.GetComponent<BoxCollider> ().enabled = true;
 			KickCol1.GetComponent<BoxCollider> ().enabled = true;

@@ -113,12 +113,15 @@ public class GameTests : SceneTest
         Steps(0.3f);
         Assert.True(pm.Kick.interactable && !On(pm.PunchCol1));
 
+        var ground = guard.transform.position;
         pm.RobotKick(2);
         Assert.False(guard.GetComponent<CharacterController>().enabled);
+        Assert.Equal(ground + new Vector3(0, 10, 0.05f), guard.transform.position);
         Assert.True(PlayerManager.IsJump && On(pm.secondKick2));
         Assert.Equal("Attack", guard.GetComponent<Animator>().state);
         Steps(1.4f);
         Assert.False(pm.jump.interactable);
+        Assert.True(guard.transform.position.y > ground.y + 20);
         Steps(0.2f);
         Assert.True(pm.jump.interactable && guard.GetComponent<CharacterController>().enabled);
         Assert.False(PlayerManager.IsJump || AnyAttackCollider(pm));
@@ -138,10 +141,12 @@ public class GameTests : SceneTest
         var pm = Game();
         var camera = pm.GetComponent<EVP.VehicleCameraController>();
         PlayerManager.Target.transform.position = new Vector3(3, 0, 4);
+        PlayerManager.Target.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
         pm.RobotTransformation();
         Assert.True(pm.Transformer.activeSelf);
         Assert.Equal(new Vector3(3, 0, 4), pm.Transformer.transform.position);
-        Assert.Equal(Quaternion.Euler(new Vector3(90, 0, 0)), pm.Transformer.transform.rotation);
+        Assert.Equal(-1, (pm.Transformer.transform.rotation * new Vector3(1, 0, 0)).z, 3);
+        Assert.Equal(-1, pm.Transformer.transform.forward.y, 3);
         Assert.False(pm.RobotControl.activeSelf || pm.CarControl.activeSelf);
         Assert.Same(pm.Transformer, PlayerManager.Target);
         Assert.Same(pm.Transformer.transform.GetChild(0), camera.target);

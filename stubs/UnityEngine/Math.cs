@@ -56,6 +56,14 @@ namespace UnityEngine
         public static Quaternion Euler(Vector3 euler) =>
             AngleAxis(euler.y, Vector3.up) * AngleAxis(euler.x, Vector3.right) * AngleAxis(euler.z, Vector3.forward);
 
+        // The inverse of Euler, in degrees from 0 to 360.
+        internal Vector3 eulerAngles => new Vector3(
+            Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1f, 1f))),
+            Degrees(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+            Degrees(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+
+        static float Degrees(float radians) => (radians * 180 / MathF.PI + 360) % 360;
+
         static Quaternion AngleAxis(float degrees, Vector3 axis)
         {
             float half = degrees * MathF.PI / 360, s = MathF.Sin(half);

@@ -181,6 +181,7 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
         public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
         public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 eulerAngles => rotation.eulerAngles;
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
         public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);
         public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(new Vector3(x, y, z));
