@@ -33,36 +33,36 @@ public class MainMenuController : MonoBehaviour
         LevelControl();
         if (PlayerPrefs.GetInt("UnlockPlayer") >= 1)
         {
-            unlockPlayers[0].GetComponent<Button>().interactable = true;
+            unlockPlayers[0].interactable = true;
             unlockPlayers[0].gameObject.transform.GetChild(0).gameObject.SetActive(false);
         }
         if (PlayerPrefs.GetInt("UnlockPlayer") >= 2)
         {
-            unlockPlayers[1].GetComponent<Button>().interactable = true;
+            unlockPlayers[1].interactable = true;
             unlockPlayers[1].gameObject.transform.GetChild(0).gameObject.SetActive(false);
         }
         if (PlayerPrefs.GetInt("UnlockPlayer") >= 3)
         {
-            unlockPlayers[2].GetComponent<Button>().interactable = true;
+            unlockPlayers[2].interactable = true;
             unlockPlayers[2].gameObject.transform.GetChild(0).gameObject.SetActive(false);
         }
         if (PlayerPrefs.GetInt("Coins") >= 1000 && PlayerPrefs.GetInt("UnlockPlayer") == 0)
         {
-            unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].GetComponent<Button>().interactable = true;
+            unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].interactable = true;
             unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].gameObject.transform.GetChild(0).gameObject.SetActive(false);
             PlayerPrefs.SetInt("UnlockPlayer", 1);
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
         }
         else if (PlayerPrefs.GetInt("Coins") >= 1000 && PlayerPrefs.GetInt("UnlockPlayer") == 1)
         {
-            unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].GetComponent<Button>().interactable = true;
+            unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].interactable = true;
             unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].gameObject.transform.GetChild(0).gameObject.SetActive(false);
             PlayerPrefs.SetInt("UnlockPlayer", 2);
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
         }
         else if (PlayerPrefs.GetInt("Coins") >= 1000 && PlayerPrefs.GetInt("UnlockPlayer") == 2)
         {
-            unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].GetComponent<Button>().interactable = true;
+            unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].interactable = true;
             unlockPlayers[PlayerPrefs.GetInt("UnlockPlayer")].gameObject.transform.GetChild(0).gameObject.SetActive(false);
             PlayerPrefs.SetInt("UnlockPlayer", 3);
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") - 1000);
@@ -132,9 +132,7 @@ public class MainMenuController : MonoBehaviour
 
     public void LevelSelectButtonPress(Button uiButton)
     {
-        int s;
-        string st = uiButton.name;
-        s = System.Convert.ToInt32(st);
+        int s = System.Convert.ToInt32(uiButton.name);
 
         Debug.Log(s);
         if (s != 1)

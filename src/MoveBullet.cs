@@ -25,10 +25,10 @@ public class MoveBullet : MonoBehaviour {
            
             Quaternion rotation = Quaternion.FromToRotation(Vector3.up,contact.normal);
             Vector3 position = contact.point;
-            GameObject hitParticle = (GameObject)Instantiate(spark, position, rotation);
-            GameObject hitParticle1 = (GameObject)Instantiate(explosion, position, rotation);
-            Destroy(hitParticle1.gameObject, 2f);
-            Destroy(hitParticle.gameObject, 2f);
+            GameObject hitParticle = Instantiate(spark, position, rotation);
+            GameObject hitParticle1 = Instantiate(explosion, position, rotation);
+            Destroy(hitParticle1, 2f);
+            Destroy(hitParticle, 2f);
             if (GlobalGameHandler.LevelNo == 0)
             {
                 if (col.collider.gameObject.GetComponent<EnemyHealthController>().healthValue <= 25f)
@@ -77,7 +77,7 @@ public class MoveBullet : MonoBehaviour {
                     Destroy(col.collider.gameObject.GetComponent<hoMove>());
                     Destroy(col.collider.gameObject.GetComponent<TyerRotation>());
 
-                    col.collider.gameObject.transform.tag = "Dead";
+                    col.collider.gameObject.tag = "Dead";
                     try
                     {
                         col.collider.gameObject.GetComponent<TrafficDetection>().Fire.SetActive(true);
@@ -96,7 +96,7 @@ public class MoveBullet : MonoBehaviour {
             ContactPoint contact = col.contacts[0];
             Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 position = contact.point;
-            GameObject hitParticle = (GameObject)Instantiate(spark, position, rotation);
+            Instantiate(spark, position, rotation);
         }
         Destroy(gameObject);
         

@@ -16,11 +16,11 @@ public class PizzaReceiver : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == ("Player"))
+        if (col.gameObject.tag == "Player")
         {
             GetComponent<MeshRenderer>().enabled  = false;		
             GetComponent<SphereCollider>().enabled = false;
-            col.gameObject.transform.position = transform.GetChild(0).transform.position;
+            col.gameObject.transform.position = transform.GetChild(0).position;
             GetComponent<MapMarker>().enabled = false;
             GlobalGameHandler.LevelSuccessFlag = true;
              Debug.Log("Bike Detect");
