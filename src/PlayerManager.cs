@@ -194,15 +194,15 @@ public class PlayerManager : MonoBehaviour
 			Debug.Log ("I m here in i = 0 :)");
 			StartCoroutine (waitForKick (0.26f));
 			Target.GetComponent<Animator> ().Play ("Kick");
-			StartCoroutine (waitforKick1 (0.8f));
+			StartCoroutine (waitForMoveEnd (0.8f));
 		}
 		else if (i == 1)
 		{
 			Debug.Log ("I m here in i = 1 :)");
 			GlobalGameHandler.isAttackedDoneOnce = false;
-			StartCoroutine (waitForSec (0.26f));
+			StartCoroutine (waitForPunch (0.26f));
 			Target.GetComponent<Animator> ().Play ("Punch");
-			StartCoroutine (waitforKick1 (0.5f));
+			StartCoroutine (waitForMoveEnd (0.5f));
 		}
 		else if (i == 2)
 		{
@@ -219,7 +219,7 @@ public class PlayerManager : MonoBehaviour
 			secondKick3.GetComponent<BoxCollider> ().enabled = true;
 			IsJump = true;
 			Target.GetComponent<Animator> ().Play ("Attack");
-			StartCoroutine (waitforKick1 (1.5f));
+			StartCoroutine (waitForMoveEnd (1.5f));
 		}
 		else if (i == 3)
 		{	
@@ -228,35 +228,35 @@ public class PlayerManager : MonoBehaviour
 				Debug.Log ("I m in if :)");
 				GlobalGameHandler.isAttackedDoneOnce = false;
 				GlobalGameHandler.isSpecialAttackNinja = true;
-				StartCoroutine (waitForSec (0.8f));
+				StartCoroutine (waitForPunch (0.8f));
 			}
 			Target.GetComponent<RobotController> ().FireSpecialAttack ();
-			StartCoroutine (waitforKick1 (1.2f));
+			StartCoroutine (waitForMoveEnd (1.2f));
 		}
 		Kick.interactable = false;
 		Punch.interactable = false;
 		jump.interactable = false;
 
 	}
-	IEnumerator waitForKick(float i)
+	IEnumerator waitForKick(float delay)
 	{
-		yield return new WaitForSeconds (i);
+		yield return new WaitForSeconds (delay);
 		KickCol.GetComponent<BoxCollider> ().enabled = true;
 		KickCol1.GetComponent<BoxCollider> ().enabled = true;
 		KickCol2.GetComponent<BoxCollider> ().enabled = true;
 		KickCol3.GetComponent<BoxCollider> ().enabled = true;
 	}
-	IEnumerator waitForSec(float i)
+	IEnumerator waitForPunch(float delay)
 	{
-		yield return new WaitForSeconds (i);
+		yield return new WaitForSeconds (delay);
 		PunchCol.GetComponent<BoxCollider> ().enabled = true;
 		PunchCol1.GetComponent<BoxCollider> ().enabled = true;
 		PunchCol2.GetComponent<BoxCollider> ().enabled = true;
 		PunchCol3.GetComponent<BoxCollider> ().enabled = true;
 	}
-	IEnumerator waitforKick1(float i)
+	IEnumerator waitForMoveEnd(float delay)
 	{
-		yield return new WaitForSeconds (i);
+		yield return new WaitForSeconds (delay);
 		IsJump = false;
 		Kick.interactable = true;
 		Punch.interactable = true;
