@@ -18,7 +18,7 @@ public class GameTests : SceneTest
     [InlineData(1, "maleBodyguard02", true)]
     [InlineData(2, "femaleBodyguard01", true)]
     [InlineData(3, "femaleBodyguard02", false)]
-    public void G1_GameStart(int playerNo, string guard, bool firstHealthbar)
+    public void GameStart(int playerNo, string guard, bool firstHealthbar)
     {
         PlayerPrefs.SetInt("Coins", 250);
         var pm = Game(playerNo);
@@ -38,7 +38,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G2_HealthAndLevelEnd()
+    public void HealthAndLevelEnd()
     {
         var pm = Game();
         GlobalGameHandler.damage_player = 50;
@@ -57,7 +57,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G2_DeathInACarAndLevelSuccessComeOnce()
+    public void DeathInACarAndLevelSuccessComeOnce()
     {
         Game();
         var car = new GameObject("Car");
@@ -84,7 +84,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G3_Attacks()
+    public void Attacks()
     {
         var pm = Game();
         pm.RobotKick(0);
@@ -100,7 +100,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G3_EachMoveGivesTheButtonsAndCollidersBack()
+    public void EachMoveGivesTheButtonsAndCollidersBack()
     {
         var pm = Game(1);
         var guard = PlayerManager.Target;
@@ -136,7 +136,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G4_RobotTransformation()
+    public void RobotTransformation()
     {
         var pm = Game();
         var camera = pm.GetComponent<EVP.VehicleCameraController>();
@@ -159,7 +159,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G4_TKeyTogglesBetweenCarAndRobot()
+    public void TKeyTogglesBetweenCarAndRobot()
     {
         var pm = Game();
         Host.Press(KeyCode.T);
@@ -175,7 +175,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G5_FlyMode()
+    public void FlyMode()
     {
         var pm = Game();
         var target = PlayerManager.Target.transform;
@@ -200,7 +200,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G6_CameraAndCar()
+    public void CameraAndCar()
     {
         var pm = Game();
         var camera = pm.GetComponent<EVP.VehicleCameraController>();
@@ -225,7 +225,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G7_DogPlayer()
+    public void DogPlayer()
     {
         GlobalGameHandler.LevelNo = 3;
         var camera = Game().GetComponent<EVP.VehicleCameraController>();
@@ -257,7 +257,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G8_PlayerBullet()
+    public void PlayerBulletHitsAnEnemy()
     {
         var pm = Game();
         var enemy = GameObject.Find("Enemy");
@@ -279,7 +279,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G8_DamageByLevelAndTrafficWreck()
+    public void DamageByLevelAndTrafficWreck()
     {
         var bullet = PlayerBullet(Game());
         var enemy = GameObject.Find("Enemy").GetComponent<EnemyHealthController>();
@@ -308,7 +308,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G9_EnemyBullet()
+    public void EnemyBullet()
     {
         Game();
         var bullet = Shoot(Scenes.EnemyBullet);
@@ -324,7 +324,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G9_CarAndFootEnemiesAndAPlayerOutOfTheCar()
+    public void CarAndFootEnemiesAndAPlayerOutOfTheCar()
     {
         var pm = Game();
         var car = GameObject.Find("EnemyCar");
@@ -343,7 +343,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G10_EnemyDeathCountsOnce()
+    public void EnemyDeathCountsOnce()
     {
         Game();
         Assert.Equal(2, GlobalGameHandler.LevelTargetCount);
@@ -361,7 +361,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G11_PizzaDeliveryToThePlayerOnly()
+    public void PizzaDeliveryToThePlayerOnly()
     {
         Game();
         var receiver = GameObject.Find("PizzaReceiver");
@@ -376,7 +376,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G12_ObjectController()
+    public void ObjectControllerShowsAndHidesItsObjects()
     {
         Game();
         Assert.NotNull(GameObject.Find("Signboard"));
@@ -384,7 +384,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G13_OnTriggerL4()
+    public void OnTriggerL4KnowsWhenSomethingIsInside()
     {
         Game();
         var zone = GameObject.Find("WashZone");
@@ -395,7 +395,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void G14_PathShow()
+    public void PathShowDrawsThePathBetweenItsPoints()
     {
         Game();
         var path = GameObject.Find("Path").transform;

@@ -9,7 +9,7 @@ public class MenuTests : SceneTest
     static (bool, bool, bool) Panels(MainMenuController menu) => (menu.MainMenuPanal.activeSelf, menu.ModeSelection.activeSelf, menu.ExitPanal.activeSelf);
 
     [Fact]
-    public void M1_MenuOpens()
+    public void MenuOpens()
     {
         Time.timeScale = 0;
         var menu = Menu();
@@ -25,7 +25,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M1_LevelOpenIsClampedAndComingBackShowsTheEndAd()
+    public void LevelOpenIsClampedAndComingBackShowsTheEndAd()
     {
         PlayerPrefs.SetInt("LevelOpen", 12);
         MainMenuController.isBack = true;
@@ -38,7 +38,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M2_PlayerUnlocks()
+    public void PlayerUnlocks()
     {
         PlayerPrefs.SetInt("UnlockPlayer", 1);
         PlayerPrefs.SetInt("Coins", 1500);
@@ -49,7 +49,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M2_FewerThan1000CoinsUnlockNothing()
+    public void FewerThan1000CoinsUnlockNothing()
     {
         PlayerPrefs.SetInt("Coins", 999);
         var players = Menu().unlockPlayers;
@@ -58,7 +58,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M3_LevelChoice()
+    public void LevelChoice()
     {
         PlayerPrefs.SetInt("LevelOpen", 2);
         var menu = Menu();
@@ -72,7 +72,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M3_LockedLevelDoesNothing()
+    public void LockedLevelDoesNothing()
     {
         var menu = Menu();
         menu.OnPlayButtonPress();
@@ -82,7 +82,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M4_PlayerAndEnvironment()
+    public void PlayerAndEnvironment()
     {
         var menu = Menu();
         menu.OnPlayButtonPress();
@@ -102,7 +102,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M5_Exit()
+    public void Exit()
     {
         var menu = Menu();
         Host.Press(KeyCode.Escape);
@@ -117,7 +117,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M5_EscapeOutsideTheMainMenuDoesNothing()
+    public void EscapeOutsideTheMainMenuDoesNothing()
     {
         var menu = Menu();
         menu.OnPlayButtonPress();
@@ -128,7 +128,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M6_StoreLinks()
+    public void StoreLinks()
     {
         var menu = Menu();
         menu.OnFeedbackButtonPress();
@@ -138,7 +138,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M7_ModePanels()
+    public void ModePanels()
     {
         var menu = Menu();
         var modes = menu.GetComponent<ModeController>();
